@@ -3,7 +3,10 @@ NUNIT = /usr/lib/cli/nunit.framework-2.6.3/nunit.framework.dll
 PART1 = 001_ZenreNexSamplesNativeCallingCLRC
 PART2 = 002_ZenreNexSamplesCLRCallingNativeC
 
-all: build/ClrAssembly.dll
+FORMS = -r:System.Windows.Forms -r:System.Drawing
+BUILT = build/ClrAssembly.dll build/libNativeDLL.so build/MixedDLL.dll build/CLRClient.exe
+
+all: $(BUILT)
 
 build:
 	mkdir -p build
@@ -11,13 +14,25 @@ build:
 build/ClrAssembly.dll: $(wildcard $(PART1)/src/*.cs) | build
 	$(MCS) -target:library -out:$@ $^
 
-build/Tests.dll: $(wildcard tests/*.cs) all
-	$(MCS) -target:library -out:$@ -r:$(NUNIT) -r:build/ClrAssembly.dll $(wildcard tests/*.cs)
+build/libNativeDLL.so: $(PART2)/NativeDLL/NativeDLL.c | build
+	gcc -shared -fPIC -o $@ $<
+
+build/MixedDLL.dll: $(PART2)/MixedDLL/Person.cs build/ClrAssembly.dll
+	$(MCS) -target:library -out:$@ -r:build/ClrAssembly.dll $<
+
+build/CLRClient.exe: $(wildcard $(PART2)/src/*.cs) build/ClrAssembly.dll build/MixedDLL.dll
+	$(MCS) -target:winexe -out:$@ $(FORMS) -r:build/ClrAssembly.dll -r:build/MixedDLL.dll $(wildcard $(PART2)/src/*.cs)
+
+build/Tests.dll: $(wildcard tests/*.cs) $(BUILT)
+	$(MCS) -target:library -out:$@ -r:$(NUNIT) $(FORMS) -r:build/ClrAssembly.dll -r:build/MixedDLL.dll -r:build/CLRClient.exe $(wildcard tests/*.cs)
 
 test: build/Tests.dll
 	cd build && nunit-console -nologo -noshadow -noresult Tests.dll
 
+run: all
+	cd build && mono CLRClient.exe
+
 clean:
 	rm -rf build
 
-.PHONY: all test clean
+.PHONY: all test run clean
