@@ -4,7 +4,7 @@ PART1 = 001_ZenreNexSamplesNativeCallingCLRC
 PART2 = 002_ZenreNexSamplesCLRCallingNativeC
 
 FORMS = -r:System.Windows.Forms -r:System.Drawing
-BUILT = build/ClrAssembly.dll build/libNativeDLL.so build/MixedDLL.dll build/CLRClient.exe
+BUILT = build/ClrAssembly.dll build/libNativeDLL.so build/MixedDLL.dll build/CLRClient.exe build/NativeClient
 
 all: $(BUILT)
 
@@ -13,6 +13,9 @@ build:
 
 build/ClrAssembly.dll: $(wildcard $(PART1)/src/*.cs) | build
 	$(MCS) -target:library -out:$@ $^
+
+build/NativeClient: $(PART1)/NativeClient/NativeClient.c | build
+	gcc -o $@ $< $$(pkg-config --cflags --libs mono-2)
 
 build/libNativeDLL.so: $(PART2)/NativeDLL/NativeDLL.c | build
 	gcc -shared -fPIC -o $@ $<
