@@ -55,6 +55,7 @@ namespace ZenreNex.Samples.CLRCallingNative.CLRClient {
             this.richTextBox.AppendText("\t");
             this.richTextBox.AppendText(Person.CallCVarImplicit().ToString());
             this.richTextBox.AppendText(Environment.NewLine);
+            this.richTextBox.ScrollToCaret();
         }
 
         private void btnDirectCall_Click(object sender, EventArgs e) {
@@ -69,6 +70,7 @@ namespace ZenreNex.Samples.CLRCallingNative.CLRClient {
             this.richTextBox.AppendText("\t");
             this.richTextBox.AppendText(Person.fnNativeDLL().ToString());
             this.richTextBox.AppendText(Environment.NewLine);
+            this.richTextBox.ScrollToCaret();
         }
 
         /// <summary>
