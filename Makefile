@@ -1,7 +1,7 @@
 MCS = mcs -sdk:4.8
 NUNIT = /usr/lib/cli/nunit.framework-2.6.3/nunit.framework.dll
-PART1 = 001_ZenreNexSamplesNativeCallingCLRC
-PART2 = 002_ZenreNexSamplesCLRCallingNativeC
+NATIVE_CALLING_CLR = 001_ZenreNexSamplesNativeCallingCLRC
+CLR_CALLING_NATIVE = 002_ZenreNexSamplesCLRCallingNativeC
 
 FORMS = -r:System.Windows.Forms -r:System.Drawing
 BUILT = build/ClrAssembly.dll build/libNativeDLL.so build/MixedDLL.dll build/CLRClient.exe build/NativeClient
@@ -11,20 +11,20 @@ all: $(BUILT)
 build:
 	mkdir -p build
 
-build/ClrAssembly.dll: $(wildcard $(PART1)/src/*.cs) | build
+build/ClrAssembly.dll: $(wildcard $(NATIVE_CALLING_CLR)/src/*.cs) | build
 	$(MCS) -target:library -out:$@ $^
 
-build/NativeClient: $(PART1)/NativeClient/NativeClient.c | build
+build/NativeClient: $(NATIVE_CALLING_CLR)/NativeClient/NativeClient.c | build
 	gcc -o $@ $< $$(pkg-config --cflags --libs mono-2)
 
-build/libNativeDLL.so: $(PART2)/NativeDLL/NativeDLL.c | build
+build/libNativeDLL.so: $(CLR_CALLING_NATIVE)/NativeDLL/NativeDLL.c | build
 	gcc -shared -fPIC -o $@ $<
 
-build/MixedDLL.dll: $(PART2)/MixedDLL/Person.cs build/ClrAssembly.dll
+build/MixedDLL.dll: $(CLR_CALLING_NATIVE)/MixedDLL/Person.cs build/ClrAssembly.dll
 	$(MCS) -target:library -out:$@ -r:build/ClrAssembly.dll $<
 
-build/CLRClient.exe: $(wildcard $(PART2)/src/*.cs) build/ClrAssembly.dll build/MixedDLL.dll
-	$(MCS) -target:winexe -out:$@ $(FORMS) -r:build/ClrAssembly.dll -r:build/MixedDLL.dll $(wildcard $(PART2)/src/*.cs)
+build/CLRClient.exe: $(wildcard $(CLR_CALLING_NATIVE)/src/*.cs) build/ClrAssembly.dll build/MixedDLL.dll
+	$(MCS) -target:winexe -out:$@ $(FORMS) -r:build/ClrAssembly.dll -r:build/MixedDLL.dll $(wildcard $(CLR_CALLING_NATIVE)/src/*.cs)
 
 build/Tests.dll: $(wildcard tests/*.cs) $(BUILT)
 	$(MCS) -target:library -out:$@ -r:$(NUNIT) $(FORMS) -r:build/ClrAssembly.dll -r:build/MixedDLL.dll -r:build/CLRClient.exe $(wildcard tests/*.cs)

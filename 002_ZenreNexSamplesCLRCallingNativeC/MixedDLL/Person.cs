@@ -1,4 +1,4 @@
-// Stands where a mixed C++/CLI assembly would, which Mono cannot load: part 001's Person under
+// Stands where a mixed C++/CLI assembly would, which Mono cannot load: ClrAssembly's Person under
 // this namespace, reaching the NativeDLL C library through P/Invoke.
 using System;
 using System.IO;
